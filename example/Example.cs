@@ -8,8 +8,7 @@ public static class Example
         new GameObject("focal point").AddComponent<camera>().speed = 90;
         var player = Body<playerController>("player", true);
         player.speed = 5;
-        player.powerupindicator = new GameObject("powerup indicator");
-        player.powerupindicator.SetActive(false);
+        player.powerupindicator = new GameObject("powerup indicator") { activeSelf = false };
         var manager = new GameObject("spawn manager").AddComponent<spawnManager>();
         manager.spawnprefab = Body<enemy>("enemy").gameObject;
         manager.powerupprefab = Body<poweruproation>("powerup").gameObject;
@@ -19,8 +18,7 @@ public static class Example
 
     static T Body<T>(string name, bool active = false) where T : Component, new() // a prefab is kept inactive
     {
-        var body = new GameObject(name) { tag = name };
-        body.SetActive(active);
+        var body = new GameObject(name) { tag = name, activeSelf = active };
         body.AddComponent<Rigidbody>();
         body.AddComponent<Collider>();
         return body.AddComponent<T>();

@@ -45,6 +45,7 @@ public class playerController : MonoBehaviour
             Destroy(other.gameObject);
             powerup = true;
             powerupindicator.SetActive(true);
+            StopAllCoroutines();
             StartCoroutine(Powerupcountdown());
         }
     }

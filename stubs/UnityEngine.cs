@@ -21,7 +21,7 @@ public enum ForceMode { Force, Impulse }
 public static class Time { public static float deltaTime, time; }
 public static class Input { public static Dictionary<string, float> axes = new(); public static float GetAxis(string name) => axes.GetValueOrDefault(name); }
 public static class Random { public static int Range(int min, int max) => System.Random.Shared.Next(min, max); }
-public class WaitForSeconds(float seconds) { public float seconds = seconds; }
+public class WaitForSeconds(float seconds) { public float due = Time.time + seconds; }
 public class Object
 {
     public static GameObject Instantiate(GameObject prefab, Vector3 position, Vector3 rotation)
@@ -42,7 +42,7 @@ public class GameObject : Object
     public string name, tag;
     public bool activeSelf = true;
     public GameObject(string name) { this.name = name; all.Add(this); AddComponent<Transform>(); }
-    public static GameObject Find(string name) => all.FirstOrDefault(o => o.activeSelf && o.name == name);
+    public static GameObject Find(string name) => all.FirstOrDefault(o => o.name == name);
     public Transform transform => GetComponent<Transform>();
     public void SetActive(bool value) => activeSelf = value;
     public bool CompareTag(string tag) => this.tag == tag;
@@ -71,14 +71,17 @@ public class Rigidbody : Component
 }
 public class Collider : Component { public bool isTrigger; }
 public class Collision { public GameObject gameObject; }
-public class MonoBehaviour : Component { public void StartCoroutine(IEnumerator routine) => Engine.Resume(routine); }
+public class MonoBehaviour : Component
+{
+    public void StartCoroutine(IEnumerator routine) { if (routine.MoveNext()) Engine.coroutines.Add((routine, this)); }
+    public void StopAllCoroutines() => Engine.coroutines.RemoveAll(c => c.owner == this);
+}
 public static class Engine
 {
-    static List<(IEnumerator routine, float due)> coroutines = new();
+    internal static List<(IEnumerator routine, MonoBehaviour owner)> coroutines = new();
     static HashSet<GameObject> started = new();
     static HashSet<(Collider, Collider)> touching = new();
     public static void Reset() { GameObject.all.Clear(); Input.axes.Clear(); }
-    internal static void Resume(IEnumerator routine) { if (routine.MoveNext()) coroutines.Add((routine, Time.time + ((WaitForSeconds)routine.Current).seconds)); }
     static void Send(GameObject o, string message, params object[] args)
     {
         foreach (var b in o.components.OfType<MonoBehaviour>()) b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(b, args);
@@ -88,7 +91,7 @@ public static class Engine
         Time.deltaTime = deltaTime;
         Time.time += deltaTime;
         foreach (var o in GameObject.all.Where(o => o.activeSelf).ToList()) { if (started.Add(o)) Send(o, "Start"); Send(o, "Update"); }
-        foreach (var c in coroutines.ToList()) if (c.due <= Time.time) { coroutines.Remove(c); Resume(c.routine); }
+        foreach (var c in coroutines.ToList()) if (((WaitForSeconds)c.routine.Current).due <= Time.time) { coroutines.Remove(c); c.owner.StartCoroutine(c.routine); }
         foreach (var r in Object.FindObjectsOfType<Rigidbody>()) r.transform.position += r.velocity * deltaTime;
         var colliders = Object.FindObjectsOfType<Collider>();
         var now = colliders.SelectMany(a => colliders.Where(b => b != a && (a.transform.position - b.transform.position).magnitude < 1).Select(b => (a, b))).ToHashSet();
