@@ -55,9 +55,8 @@ public class playerController : MonoBehaviour
         // along the player-to-enemy line at once.
         if (collision.gameObject.CompareTag("enemy") && powerup)
         {
-            Vector3 awayfromplayer = transform.position;
             Rigidbody enemyrigidbody = collision.gameObject.GetComponent<Rigidbody>();
-            Vector3 awayfromplayerdirection = (collision.gameObject.transform.position - awayfromplayer).normalized;
+            Vector3 awayfromplayerdirection = (collision.gameObject.transform.position - transform.position).normalized;
             
             enemyrigidbody.AddForce(awayfromplayerdirection * powerupstrength, ForceMode.Impulse);
         }
