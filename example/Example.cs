@@ -11,7 +11,7 @@ public static class Example
         player.powerupindicator = new GameObject("powerup indicator") { activeSelf = false };
         var manager = new GameObject("spawn manager").AddComponent<spawnManager>();
         manager.spawnprefab = Body<enemy>("enemy").gameObject;
-        manager.powerupprefab = Body<poweruproation>("powerup").gameObject;
+        manager.powerupprefab = Body<powerupRotation>("powerup").gameObject;
         manager.powerupprefab.GetComponent<Collider>().isTrigger = true;
         return player;
     }
@@ -35,7 +35,7 @@ public static class Example
             var enemies = Object.FindObjectsOfType<enemy>();
             var p = ball.transform.position;
             System.Console.WriteLine($"{second}s: view {GameObject.Find("focal point").transform.rotation.y:F0}, ball x {p.x:F1} z {p.z:F1}, {enemies.Length} enemies, " +
-                $"one {(enemies[0].transform.position - p).magnitude:F1} away, {Object.FindObjectsOfType<poweruproation>().Length} pickups, power-up {ball.powerup}");
+                $"one {(enemies[0].transform.position - p).magnitude:F1} away, {Object.FindObjectsOfType<powerupRotation>().Length} pickups, power-up {ball.powerup}");
         }
     }
 }

@@ -45,8 +45,8 @@ public class GameTests
     [Fact]
     public void APickupGivesThePowerUpForSevenSeconds()
     {
-        Touch(All<poweruproation>()[0]);
-        Assert.Empty(All<poweruproation>());
+        Touch(All<powerupRotation>()[0]);
+        Assert.Empty(All<powerupRotation>());
         Run(6 * 60);
         Assert.True(player.powerup && player.powerupindicator.activeSelf);
         Run(60);
@@ -81,13 +81,13 @@ public class GameTests
     {
         Object.Destroy(Assert.Single(All<enemy>()).gameObject);
         Run(1);
-        Assert.Equal((2, 2), (All<enemy>().Length, All<poweruproation>().Length));
+        Assert.Equal((2, 2), (All<enemy>().Length, All<powerupRotation>().Length));
     }
 
     [Fact]
     public void ThePickupTurnsFiveDegreesAFrame()
     {
         Run(2);
-        Assert.Equal(10, All<poweruproation>()[0].transform.rotation.y);
+        Assert.Equal(10, All<powerupRotation>()[0].transform.rotation.y);
     }
 }

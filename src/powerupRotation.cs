@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class poweruproation : MonoBehaviour
+public class powerupRotation : MonoBehaviour
 {
     // Start is called before the first frame update
     void Start()
