@@ -12,7 +12,7 @@ public class spawnManager : MonoBehaviour
     void Start()
     {
 
-        spwanwave(wavenumber);
+        spawnWave(wavenumber);
         // A pickup appears with the first wave and with every later one.
         Instantiate(powerupprefab, GenerateSpawnpos(), powerupprefab.transform.rotation);
     }
@@ -26,11 +26,11 @@ public class spawnManager : MonoBehaviour
         if (enemycount == 0)
         {
             wavenumber++;
-            spwanwave(wavenumber);
+            spawnWave(wavenumber);
             Instantiate(powerupprefab, GenerateSpawnpos(), powerupprefab.transform.rotation);
         }
     }
-    private void spwanwave(int enemytospawn)
+    private void spawnWave(int enemytospawn)
     {
         // Wave n places n enemies, each at its own random spot.
         for (int i = 0; i < enemytospawn; i++)
