@@ -14,7 +14,7 @@ public class camera : MonoBehaviour
     {
         // Full horizontal input turns this object speed degrees per second around world up;
         // deltaTime keeps the rate frame-independent.
-        float i = Input.GetAxis("Horizontal");
-        transform.Rotate(Vector3.up * i * speed * Time.deltaTime);
+        float horizontal = Input.GetAxis("Horizontal");
+        transform.Rotate(Vector3.up * horizontal * speed * Time.deltaTime);
     }
 }
